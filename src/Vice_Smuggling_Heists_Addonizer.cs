@@ -126,6 +126,14 @@ namespace ViceSmugglingHeists
         }
 
         /// <summary>
+        /// Sets whether the next peds that spawnpedtolist makes join the ally relationship group.
+        /// </summary>
+        void nextally(bool ally)
+        {
+            nally = ally;
+        }
+
+        /// <summary>
         /// Dresses tped8 with a fixed set of component drawables and textures for slots 0 to 11;
         /// tped8 must already be a spawned ped when this runs.
         /// </summary>
