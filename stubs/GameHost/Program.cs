@@ -40,6 +40,8 @@ static class Program
                 {
                     Command(word);
                 }
+                // Only the tests read the natives' log; here it would grow by every frame's calls.
+                Host.Natives.Clear();
             }
             catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is KeyNotFoundException)
             {
