@@ -467,8 +467,8 @@ namespace ViceSmugglingHeists
             // Dictionary requests are asynchronous; the dictionaries must finish loading before
             // the drill animations can play.
             Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_01@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
             Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "casino_heist_finale_general_01", 0, -1);
             dbai = 10;
         }

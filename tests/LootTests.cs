@@ -57,6 +57,7 @@ namespace ViceSmugglingHeists.Tests
             Assert.Same(Player, drill.AttachedTo);
             Assert.True(Played("action", "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_01@male@"));
             Assert.Contains(Host.Natives, n => n.Hash == Hash.PLAY_SOUND_FROM_ENTITY && n.Args[2] == drill);
+            Assert.All(new[] { 1, 2, 3 }, box => Assert.Contains(Host.Natives, n => n.Hash == Hash.REQUEST_ANIM_DICT && (string)n.Args[0] == "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_0" + box + "@male@"));
             Run(5000);
             Assert.True(Played(reward == 1 ? "reward" : "no_reward", "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_01@male@"));
             if (reward == 1)
