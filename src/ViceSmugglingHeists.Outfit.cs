@@ -1,6 +1,3 @@
-#define USAGE
-
-using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using GTA;
