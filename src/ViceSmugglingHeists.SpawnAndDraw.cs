@@ -94,7 +94,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.85f;
             float spriteY = 0.97f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, "timerbars", "all_black_bg");
             float spriteWidth = 0.21f;
             float spriteHeight = 0.04f;
             float spriteRot = 0f;
@@ -117,7 +116,6 @@ namespace ViceSmugglingHeists
         /// </summary>
         private void TakeDrawSpriteCustom(float spriteX = 0.85f, float spriteY = 0.97f)
         {
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, "timerbars", "all_black_bg");
             float spriteWidth = 0.21f;
             float spriteHeight = 0.04f;
             float spriteRot = 180f;
@@ -182,7 +180,7 @@ namespace ViceSmugglingHeists
                 }
                 if (modelname == "apa_prop_heist_cutscene_doorb")
                 {
-                    temproprdr.Position = new GTA.Math.Vector3(pos.X, pos.Y, pos.Z);
+                    temproprdr.Position = pos;
                 }
                 temproprdr.HasCollision = collision;
                 // nextnocollision overrides the collision argument. When it is set, the prop ends
@@ -232,9 +230,8 @@ namespace ViceSmugglingHeists
         }
         private void spawnattatchedprop(string model, Vector3 pos, Vector3 rot, Prop parent)
         {
-            // The offset vector is rebuilt so the prop is first spawned at this position and then
-            // attached to the parent using the same value as its attachment offset.
-            pos = new GTA.Math.Vector3(pos.X, pos.Y, pos.Z);
+            // The prop is first spawned at this position and then attached to the parent using the
+            // same value as its attachment offset.
             spawnproptolistrdr(model, pos, rot, true, true, attatchlist);
             // This relies on spawnproptolistrdr having just set temproprdr. The attach happens
             // after the spawn has finished waiting for the entity to exist.
@@ -253,7 +250,6 @@ namespace ViceSmugglingHeists
         /// </summary>
         private void spawnpedtolist(string modelname, Vector3 pos, float heading, bool addtohostagelist, bool givegun, WeaponHash gun, bool equip)
         {
-            bool spawnedped = true;
             // The placeholder names "tmh" and "tmh2" are replaced by the model name held in the
             // tmh field.
             if (modelname == "tmh")
@@ -264,106 +260,102 @@ namespace ViceSmugglingHeists
             {
                 modelname = tmh;
             }
-            var modelHash = new GTA.Model(modelname);
-            modelHash.Request(10000);
-            var ped = modelHash;
-            if (ped.IsValid && ped.IsInCdImage)
+            Model model = new Model(modelname);
+            model.Request(10000);
+            if (model.IsValid && model.IsInCdImage)
             {
 
                 // Up to three short 50 ms waits and then one 2000 ms wait give the requested model
                 // time to stream in. The ped is created after these waits whether or not IsLoaded
                 // has become true.
-                if (!ped.IsLoaded)
+                if (!model.IsLoaded)
                 {
                     Script.Wait(50);
                 }
-                if (!ped.IsLoaded)
+                if (!model.IsLoaded)
                 {
                     Script.Wait(50);
                 }
-                if (!ped.IsLoaded)
+                if (!model.IsLoaded)
                 {
                     Script.Wait(50);
                 }
-                if (!ped.IsLoaded)
+                if (!model.IsLoaded)
                 {
                     Script.Wait(2000);
                 }
-                if (spawnedped)
+                Ped tempped = World.CreatePed(model, pos, heading);
+                while (!Function.Call<bool>(Hash.DOES_ENTITY_EXIST, tempped))
                 {
-                    Ped tempped = World.CreatePed(ped, pos, heading);
-                    while (!Function.Call<bool>(Hash.DOES_ENTITY_EXIST, tempped))
-                    {
-                        Script.Wait(50);
-                    }
-                    if (givegun)
-                    {
-                        tempped.Weapons.Give(gun, 999, equip, true);
-                    }
-                    // tped is shared state read by callers after this call. It is set only once
-                    // the ped exists.
-                    tped = tempped;
-                    tped.LodDistance = 999;
-                    if (nally)
-                    {
-                        tped.RelationshipGroup = Game.GenerateHash(allyrel);
-                    }
-                    // The blip is short-range and red, so it shows only when the player is near
-                    // the ped.
-                    if (addenemblip)
-                    {
-                        tped.AddBlip();
-                        tped.CurrentBlip.Sprite = BlipSprite.Enemy;
-                        tped.CurrentBlip.IsShortRange = true;
-                        tped.CurrentBlip.Color = BlipColor.Red;
-                        tped.CurrentBlip.Name = "Enemy";
-                    }
-                    // The ped is ordered to attack only when it is not flagged as an ally. This
-                    // keeps allies from being set on hostile behaviour.
-                    if (insattack && !nally)
-                    {
-                        tped.Task.FightAgainstHatedTargets(500f);
-                    }
-                    if (add_delay)
-                    {
-                        Script.Wait(90);
-                    }
-                    // List tracking happens only when atl is set. Peds spawned without it are not
-                    // added to pedlist or to any of the other lists.
-                    if (atl)
-                    {
-                        if (atel)
-                        {
-                            enemlist.Add(tped);
-                            tped.RandomizeOutfit();
-                            if (alerted)
-                            {
-                                tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
-                            }
-                            else
-                            {
-                                tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
-                            }
-                            Function.Call((Hash)0x33A8F7F7D5F7F33C, tped, 0);
-                            setseeingrange(tped, 0f);
-                        }
-                        pedlist.Add(tped);
-                        if (addtohostagelist)
-                        {
-                            hostagepeds.Add(tped);
-                        }
-                        // Cop and SWAT models, or any ped spawned while enems is set, go into
-                        // exteriorpeds and are forced into the hostile relationship group. This
-                        // overrides an ally group assigned earlier.
-                        if (modelname == "s_m_y_cop_01" || modelname == "s_m_y_swat_01" || enems)
-                        {
-                            exteriorpeds.Add(tped);
-                            tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
-                            return;
-                        }
-                    }
-
+                    Script.Wait(50);
                 }
+                if (givegun)
+                {
+                    tempped.Weapons.Give(gun, 999, equip, true);
+                }
+                // tped is shared state read by callers after this call. It is set only once
+                // the ped exists.
+                tped = tempped;
+                tped.LodDistance = 999;
+                if (nally)
+                {
+                    tped.RelationshipGroup = Game.GenerateHash(allyrel);
+                }
+                // The blip is short-range and red, so it shows only when the player is near
+                // the ped.
+                if (addenemblip)
+                {
+                    tped.AddBlip();
+                    tped.CurrentBlip.Sprite = BlipSprite.Enemy;
+                    tped.CurrentBlip.IsShortRange = true;
+                    tped.CurrentBlip.Color = BlipColor.Red;
+                    tped.CurrentBlip.Name = "Enemy";
+                }
+                // The ped is ordered to attack only when it is not flagged as an ally. This
+                // keeps allies from being set on hostile behaviour.
+                if (insattack && !nally)
+                {
+                    tped.Task.FightAgainstHatedTargets(500f);
+                }
+                if (add_delay)
+                {
+                    Script.Wait(90);
+                }
+                // List tracking happens only when atl is set. Peds spawned without it are not
+                // added to pedlist or to any of the other lists.
+                if (atl)
+                {
+                    if (atel)
+                    {
+                        enemlist.Add(tped);
+                        tped.RandomizeOutfit();
+                        if (alerted)
+                        {
+                            tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                        }
+                        else
+                        {
+                            tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                        }
+                        Function.Call((Hash)0x33A8F7F7D5F7F33C, tped, 0);
+                        setseeingrange(tped, 0f);
+                    }
+                    pedlist.Add(tped);
+                    if (addtohostagelist)
+                    {
+                        hostagepeds.Add(tped);
+                    }
+                    // Cop and SWAT models, or any ped spawned while enems is set, go into
+                    // exteriorpeds and are forced into the hostile relationship group. This
+                    // overrides an ally group assigned earlier.
+                    if (modelname == "s_m_y_cop_01" || modelname == "s_m_y_swat_01" || enems)
+                    {
+                        exteriorpeds.Add(tped);
+                        tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                        return;
+                    }
+                }
+
             }
         }
         /// <summary>
@@ -375,7 +367,6 @@ namespace ViceSmugglingHeists
             Game.DisableControlThisFrame(2, GTA.Control.Phone);
             float spriteX = 0.5f;
             float spriteY = 0.5f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 1f;
             float spriteHeight = 1f;
             float spriteRot = 0f;
@@ -397,7 +388,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.63f;
             float spriteY = 0.6f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.25f;
             float spriteHeight = 0.5f;
             float spriteRot = 0f;
@@ -420,7 +410,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.358f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -438,7 +427,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.428f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -456,7 +444,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.498f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -474,7 +461,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.568f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -492,7 +478,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.638f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -510,7 +495,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.708f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -528,7 +512,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.778f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
@@ -546,7 +529,6 @@ namespace ViceSmugglingHeists
         {
             float spriteX = 0.326f;
             float spriteY = 0.848f;
-            Vector3 spriteSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, textureDict, textureName);
             float spriteWidth = 0.24f;
             float spriteHeight = 0.07f;
             float spriteRot = 0f;
