@@ -346,17 +346,13 @@ namespace ViceSmugglingHeists
         /// </summary>
         private void fade(bool inorout, int time)
         {
-            bool flag = false;
-            if (!flag)
+            if (inorout)
             {
-                if (inorout)
-                {
-                    Game.FadeScreenIn(time);
-                }
-                else
-                {
-                    Game.FadeScreenOut(time);
-                }
+                Game.FadeScreenIn(time);
+            }
+            else
+            {
+                Game.FadeScreenOut(time);
             }
         }
 
@@ -634,7 +630,6 @@ namespace ViceSmugglingHeists
             heistactive = false;
             tii = -1;
             mai2 = 1;
-            heistactive = false;
             hei = -1;
             // Turns wanted-level music back on after music() and Playbop turned it off.
             Function.Call(Hash.SET_AUDIO_FLAG, "WantedMusicDisabled", false);
@@ -727,8 +722,6 @@ namespace ViceSmugglingHeists
             pedlist.Clear();
             objblips.Clear();
             objblips2.Clear();
-            proplist.Clear();
-            proplist2.Clear();
             vehlist.Clear();
             vehlist2.Clear();
         }
@@ -741,7 +734,6 @@ namespace ViceSmugglingHeists
         {
             heistactive = true;
             alerted = true;
-            tii = 0;
             tii = 0;
             UI.Notify("Bank alerted.");
             // The radius is large enough that ofped engages hostile targets anywhere in the area.
