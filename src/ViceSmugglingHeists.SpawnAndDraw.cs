@@ -331,11 +331,11 @@ namespace ViceSmugglingHeists
                         tped.RandomizeOutfit();
                         if (alerted)
                         {
-                            tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                            tped.RelationshipGroup = Game.GenerateHash(badrel);
                         }
                         else
                         {
-                            tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                            tped.RelationshipGroup = Game.GenerateHash(badrel);
                         }
                         Function.Call((Hash)0x33A8F7F7D5F7F33C, tped, 0);
                         setseeingrange(tped, 0f);
@@ -351,7 +351,7 @@ namespace ViceSmugglingHeists
                     if (modelname == "s_m_y_cop_01" || modelname == "s_m_y_swat_01" || enems)
                     {
                         exteriorpeds.Add(tped);
-                        tped.RelationshipGroup = Game.GenerateHash("ViceSmugglingHeistsbad");
+                        tped.RelationshipGroup = Game.GenerateHash(badrel);
                         return;
                     }
                 }
