@@ -15,7 +15,7 @@ namespace ViceSmugglingHeists
         /// Maps each hack index to the slice with the next number, for example hackone == 3 gives
         /// slice_04. Only 0 to 7 are handled; any other value leaves that cayos string unchanged.
         /// </summary>
-        private void selectingthingstuff()
+        private void selectslices()
         {
             if (hackone == 0)
             {
@@ -277,10 +277,10 @@ namespace ViceSmugglingHeists
 
         /// <summary>
         /// Sets the eight hack indexes and the matching slice names directly. Each string is the
-        /// one selectingthingstuff would pick, for example hackone = 1 gives slice_02. The indexes
+        /// one selectslices would pick, for example hackone = 1 gives slice_02. The indexes
         /// use each of 0 to 7 exactly once, so if one index changes, its string must change too.
         /// </summary>
-        private void defaultshi()
+        private void defaulthack()
         {
             hackeight = 5;
             hackseven = 7;

@@ -192,7 +192,7 @@ namespace ViceSmugglingHeists
                 hacksix = hack[5];
                 hackseven = hack[6];
                 hackeight = hack[7];
-                selectingthingstuff();
+                selectslices();
             }
             Backroundcayohacking("fingerprint_hacking_minigame", "fingerprint_hacking_minigame_background");
             bigprint("fingerprint_hacking_minigame", "fingerprint_hacking_minigame_fingerprints_01");
@@ -208,7 +208,7 @@ namespace ViceSmugglingHeists
             if (hackone == 0 && hacktwo == 1 && hackthree == 2 && hackfour == 3 && hackfive == 4 && hacksix == 5 && hackseven == 6 && hackeight == 7)
             {
                 animover = false;
-                defaultshi();
+                defaulthack();
                 vdoor.Delete();
                 termp.Delete();
                 vdoorop = true;

@@ -9,7 +9,7 @@ namespace ViceSmugglingHeists
 {
     public partial class ViceSmugglingHeists : Script
     {
-        private void DisplayexitDCHstarthelp(string text)
+        private void DisplayHelpText(string text)
         {
             // The text goes through a STRING component so that any runtime text can be shown as
             // help. The -1 duration keeps the help box up for the standard display time.

@@ -94,7 +94,7 @@ namespace ViceSmugglingHeists
                 cashtablelooting1index2 = -1;
                 dbai = -1;
                 simpleanim = -1;
-                defaultshi();
+                defaulthack();
                 allies.Clear();
                 c1.Clear();
                 ct1.Clear();
@@ -331,7 +331,7 @@ namespace ViceSmugglingHeists
             {
                 return false;
             }
-            DisplayexitDCHstarthelp("Press ~INPUT_CONTEXT~ to " + text);
+            DisplayHelpText("Press ~INPUT_CONTEXT~ to " + text);
             return true;
         }
     }
